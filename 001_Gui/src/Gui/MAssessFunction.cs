@@ -1,0 +1,86 @@
+using System;
+
+namespace Gui
+{
+	/// <summary>
+	/// Owns a 32-byte native block holding a function object; the leading int is nonzero only once
+	/// a function is copied in.
+	/// </summary>
+	public class MAssessFunction : IDisposable
+	{
+		unsafe private boost.u* _fn = null;
+
+		public unsafe MAssessFunction(boost.u* aFunc)
+		{
+			boost.u* c = (boost.u*)CppCliInterop.MyNew(32u);
+			try 
+			{
+				if( c != null ) 
+				{
+					*(int*)c = 0;
+					CppCliInterop.CopyFunction( c, aFunc );
+				}
+				else 
+					c = null;
+			}        
+			catch 
+			{
+				CppCliInterop.delete(c);
+				throw;
+			}
+			_fn = c;
+		}
+		
+		public unsafe MAssessFunction()
+		{
+			boost.u* c = (boost.u*)CppCliInterop.MyNew(32u);
+			try 
+			{
+				if( c != null ) 
+				{
+					*(int*)c = 0;
+				}
+				else 
+					c = null;
+			}        
+			catch
+			{
+				CppCliInterop.delete(c);
+				throw;
+			}
+			_fn = c;
+		}
+	
+		public unsafe void run() 
+		{
+			boost.u* c = _fn;
+			if (c!=null && (*(int*)c)!=0) 
+			{
+				CppCliInterop.InvokeFunction( c );
+			}
+		}
+	
+		/// <summary>
+		/// The block is destroyed and freed only when Dispose is called explicitly; _fn is not
+		/// cleared, so a second Dispose acts on the same pointer again.
+		/// </summary>
+		protected virtual unsafe void Dispose ( bool finalizing )
+		{
+			if(finalizing)
+			{
+				boost.u* c = _fn;
+				if (c != null)
+				{
+					CppCliInterop.DestroyFunction( c );
+					CppCliInterop.delete(c);
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}
