@@ -37,12 +37,11 @@ namespace Gui
 		{
 			string sVersion = null;
 
-			Process p = Process.GetCurrentProcess();
-			ProcessModule m = p.MainModule;
+			FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
 
-			if (m.FileVersionInfo != null)
+			if (versionInfo != null)
 			{
-				sVersion = m.FileVersionInfo.FileVersion;
+				sVersion = versionInfo.FileVersion;
 				// Throws if the executable has no file version, because FileVersion is null then.
 				sVersion = sVersion.Replace(',', '.'); 
 			}

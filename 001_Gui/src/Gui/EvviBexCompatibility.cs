@@ -258,7 +258,7 @@ namespace Gui
 			}
 			else
 			{
-				return (TelviLio.eEvviBexCompatible.May);
+				return (TelviLio.eEvviBexCompatible.Likely);
 			}
 				
 		}

@@ -373,10 +373,10 @@ namespace Gui
         private string GetEvviBexReadyVersion()
         {
             string sVersion = null;
-            ProcessModule module = Process.GetCurrentProcess().MainModule;
-            if (module.FileVersionInfo != null)
+            FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
+            if (versionInfo != null)
             {
-                sVersion = module.FileVersionInfo.FileVersion; // 6.3.0,0
+                sVersion = versionInfo.FileVersion; // 6.3.0,0
                 // FileVersion can use a comma, as in "6.3.0,0". The comma becomes a dot so
                 // GetMajorVersionNumber always finds a dot-separated form.
                 sVersion = sVersion.Replace(',', '.');
@@ -558,7 +558,7 @@ namespace Gui
             // The subcategory starts as compatible. Any incompatible device makes it incompatible,
             // and an unknown device only lowers it from compatible. An empty device list leaves it
             // compatible.
-            TelviLio.eEvviBexCompatible subCategoryStatusCode = TelviLio.eEvviBexCompatible.XcETC_COMPATIBLE;
+            TelviLio.eEvviBexCompatible subCategoryStatusCode = TelviLio.eEvviBexCompatible.Yes;
             foreach(Device dev in devices)
             {
                 // A note gets its own info line, placed before the device's status line. Both go
@@ -567,7 +567,7 @@ namespace Gui
                 {
                     // don't show status, always blue bullet
                     TelviLio.toolStripStatusDetail detailNote = new TelviLio.toolStripStatusDetail();
-                    detailNote.SetStatusMode(TelviLio.eEvviBexCompatible.XcETC_INFO);
+                    detailNote.SetStatusMode(TelviLio.eEvviBexCompatible.None);
                     // The ampersand is doubled so the label shows it instead of underlining the
                     // next character.
                     dev.Note = dev.Note.Replace("&", "&&");          
@@ -578,16 +578,16 @@ namespace Gui
                 TelviLio.toolStripStatusDetail statusDetail = new TelviLio.toolStripStatusDetail();                
                 
                 TelviLio.eEvviBexCompatible statusCode = nxtpCompat.InterpretCompatibleStatus(dev.CompatibleStatusCode);
-                if (statusCode == TelviLio.eEvviBexCompatible.XcETC_INCOMPATIBLE)
+                if (statusCode == TelviLio.eEvviBexCompatible.No)
                 {
-                    subCategoryStatusCode = TelviLio.eEvviBexCompatible.XcETC_INCOMPATIBLE;
+                    subCategoryStatusCode = TelviLio.eEvviBexCompatible.No;
                 }
-                else if (statusCode == TelviLio.eEvviBexCompatible.XcETC_UNKNOWN)
+                else if (statusCode == TelviLio.eEvviBexCompatible.Likely)
                 {
                     // This check keeps an earlier incompatible result from being replaced by
                     // unknown.
-                    if (subCategoryStatusCode == TelviLio.eEvviBexCompatible.XcETC_COMPATIBLE)
-                        subCategoryStatusCode = TelviLio.eEvviBexCompatible.XcETC_UNKNOWN;
+                    if (subCategoryStatusCode == TelviLio.eEvviBexCompatible.Yes)
+                        subCategoryStatusCode = TelviLio.eEvviBexCompatible.Likely;
                 }
 
                 statusDetail.SetStatusMode(statusCode, dev.CompatibleStatusText);

@@ -384,6 +384,7 @@ namespace TelviLio
                 bExpanded = false;
                 this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
                 InitializeComponent();
+                originalForeColor = this.toolStrip1.ForeColor;
 
                 // This must come after InitializeComponent.
                 resourceManager = new ResourceManager("TelviLio.toolStripStatusSummary", Assembly.GetExecutingAssembly());
