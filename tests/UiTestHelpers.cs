@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Gui;
+using TelviLio;
 using Xunit;
 
 // The windows of the tests share one thread and the working directory.
@@ -70,8 +71,27 @@ static class UiTestHelpers
 		return ((Bitmap)Strip(row).BackgroundImage).GetPixel(0, 0);
 	}
 
-	public static string Text(Control row)
+	/// <summary>
+	/// The row's text, next to its status buttons.
+	/// </summary>
+	public static ToolStripItem Label(Control row)
 	{
-		return Strip(row).Items.OfType<ToolStripLabel>().First(i => !(i is ToolStripButton)).Text;
+		return Strip(row).Items.OfType<ToolStripLabel>().First(i => !(i is ToolStripButton));
+	}
+
+	/// <summary>
+	/// Takes the window's banners out of the application's message filters, which they join for good
+	/// and which would touch them once they are disposed.
+	/// </summary>
+	public static void LeaveMessageFilters(UiWindow window)
+	{
+		foreach (toolStripStatusOverall overall in All<toolStripStatusOverall>(window))
+			Application.RemoveMessageFilter(overall);
+	}
+
+	public static void Close(UiWindow window)
+	{
+		LeaveMessageFilters(window);
+		window.Close();
 	}
 }

@@ -221,9 +221,7 @@ namespace Gui
 					else if(node.LocalName == "EvviBexCompatibility")
 					{
 						newDevice.CompatibleStatusText = node.InnerText;
-						// The status code is kept in its original case, not lowercased as in the
-						// other lookups.
-						newDevice.CompatibleStatusCode = node.Attributes["status"].InnerText;
+						newDevice.CompatibleStatusCode = node.Attributes["status"].InnerText.ToLower();
 					}
 					else if(node.LocalName == "Type")
 					{

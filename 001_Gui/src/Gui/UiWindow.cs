@@ -526,10 +526,8 @@ namespace Gui
             statusOverall.Dock = System.Windows.Forms.DockStyle.Top;
             statusOverall.Location = new System.Drawing.Point(0, 0);
             statusOverall.Name = "toolStripStatusOverall1";
-            statusOverall.OverallText = "XCE Platform Ready!";
             statusOverall.Size = new System.Drawing.Size(524, 52);
             statusOverall.TabIndex = 0;
-            statusOverall.ToolTipText = null;
            
             this.splitContainerLinksAndResponse.Panel2.Controls.Add(statusOverall);
         }
