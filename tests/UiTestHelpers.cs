@@ -76,7 +76,7 @@ static class UiTestHelpers
 	/// </summary>
 	public static ToolStripItem Label(Control row)
 	{
-		return Strip(row).Items.OfType<ToolStripLabel>().First(i => !(i is ToolStripButton));
+		return Strip(row).Items.OfType<ToolStripLabel>().Single();
 	}
 
 	/// <summary>
