@@ -82,6 +82,8 @@ public class UiWindowTests
 		finally
 		{
 			Close(window);
+			// A second Dispose leaves the freed assessment alone.
+			window.Dispose();
 			Environment.SetEnvironmentVariable("HCL_RESPONSE", null);
 			Environment.CurrentDirectory = workingDirectory;
 			Directory.Delete(directory, true);

@@ -61,8 +61,8 @@ namespace Gui
 		}
 	
 		/// <summary>
-		/// The block is destroyed and freed only when Dispose is called explicitly; _fn is not
-		/// cleared, so a second Dispose acts on the same pointer again.
+		/// The block is destroyed and freed only when Dispose is called explicitly; _fn is then
+		/// cleared, so a second Dispose or a later run does nothing.
 		/// </summary>
 		protected virtual unsafe void Dispose ( bool finalizing )
 		{
@@ -73,6 +73,7 @@ namespace Gui
 				{
 					CppCliInterop.DestroyFunction( c );
 					CppCliInterop.delete(c);
+					_fn = null;
 				}
 			}
 		}
