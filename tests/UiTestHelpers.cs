@@ -79,19 +79,8 @@ static class UiTestHelpers
 		return Strip(row).Items.OfType<ToolStripLabel>().Single();
 	}
 
-	/// <summary>
-	/// Takes the window's banners out of the application's message filters, which they join for good
-	/// and which would touch them once they are disposed.
-	/// </summary>
-	public static void LeaveMessageFilters(UiWindow window)
-	{
-		foreach (toolStripStatusOverall overall in All<toolStripStatusOverall>(window))
-			Application.RemoveMessageFilter(overall);
-	}
-
 	public static void Close(UiWindow window)
 	{
-		LeaveMessageFilters(window);
 		window.Close();
 	}
 }

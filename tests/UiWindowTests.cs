@@ -139,9 +139,17 @@ public class UiWindowTests
 		Click(All<PictureBox>(about).Single(p => p.Name == "pictureBoxCloseAboutDialog"));
 		Assert.True(about.IsDisposed);
 
-		LeaveMessageFilters(window);
 		Click(All<PictureBox>(window).Single(p => p.Name == "pictureBoxClose"));
 		Assert.True(window.IsDisposed);
+
+		// The closed window's banner no longer sees the messages of the next one, such as the mouse
+		// resting on its banner.
+		UiWindow next = Start(ExampleReport);
+		Control banner = Rows(next).OfType<toolStripStatusOverall>().Single();
+		Cursor.Position = banner.PointToScreen(new Point(banner.Width / 2, banner.Height / 2));
+		for (Stopwatch resting = Stopwatch.StartNew(); resting.ElapsedMilliseconds < 1000; )
+			Application.DoEvents();
+		Close(next);
 	}
 
 	[Fact]

@@ -40,8 +40,8 @@ namespace TelviLio
             if (this.Dock == 0)
                 this.Dock = DockStyle.Top;          // better than default of None
 
-            // Registers for every message in the application, not only this control's, so the
-            // filter runs for the life of the application.
+            // Registers for every message in the application, not only this control's; the
+            // filter runs until the control is disposed.
             Application.AddMessageFilter(this);
 
 
@@ -70,6 +70,8 @@ namespace TelviLio
             {
                 components.Dispose();
             }
+            if (disposing)
+                Application.RemoveMessageFilter(this);
             base.Dispose(disposing);
         }
 

@@ -101,6 +101,7 @@ namespace TelviLio
         public ToolStripButton SetStatusMode(eEvviBexCompatible setToState)
         {
             ToolStripButton btnToSetWithGradientImg = null;
+            System.Drawing.Image oldGradient = toolStrip1.BackgroundImage;
 
             switch (setToState)
             {
@@ -130,6 +131,10 @@ namespace TelviLio
                         break;
                     }
             }
+
+            // Each gradient is a new bitmap from the resources, so the one it replaces is freed.
+            if (oldGradient != null && oldGradient != toolStrip1.BackgroundImage)
+                oldGradient.Dispose();
 
             return btnToSetWithGradientImg;
         }
