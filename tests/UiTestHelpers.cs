@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Gui;
-using TelviLio;
 using Xunit;
 
 // The windows of the tests share one thread and the working directory.
