@@ -77,9 +77,4 @@ static class UiTestHelpers
 	{
 		return Strip(row).Items.OfType<ToolStripLabel>().Single();
 	}
-
-	public static void Close(UiWindow window)
-	{
-		window.Close();
-	}
 }

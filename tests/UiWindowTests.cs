@@ -35,7 +35,7 @@ public class UiWindowTests
 		}
 		finally
 		{
-			Close(window);
+			window.Close();
 		}
 	}
 
@@ -62,7 +62,7 @@ public class UiWindowTests
 		}
 		finally
 		{
-			Close(window);
+			window.Close();
 		}
 	}
 
@@ -81,7 +81,7 @@ public class UiWindowTests
 		}
 		finally
 		{
-			Close(window);
+			window.Close();
 			// A second Dispose leaves the freed assessment alone.
 			window.Dispose();
 			Environment.SetEnvironmentVariable("HCL_RESPONSE", null);
@@ -121,7 +121,7 @@ public class UiWindowTests
 		}
 		finally
 		{
-			Close(window);
+			window.Close();
 		}
 	}
 
@@ -149,7 +149,7 @@ public class UiWindowTests
 		Cursor.Position = banner.PointToScreen(new Point(banner.Width / 2, banner.Height / 2));
 		for (Stopwatch resting = Stopwatch.StartNew(); resting.ElapsedMilliseconds < 1000; )
 			Application.DoEvents();
-		Close(next);
+		next.Close();
 	}
 
 	[Fact]
@@ -170,7 +170,7 @@ public class UiWindowTests
 		}
 		finally
 		{
-			Close(window);
+			window.Close();
 		}
 	}
 
