@@ -457,11 +457,11 @@ namespace Gui
             else
             {
                 AddLinksFromResponse(nxtpCompat);
-                IList<Control> diskDetails = AddDetailOfDevices(nxtpCompat, "Other", "Audio");
-                IList<Control> audioDetails = AddDetailOfDevices(nxtpCompat, "Other", "Disk");
+                IList<Control> audioDetails = AddDetailOfDevices(nxtpCompat, "Other", "Audio");
+                IList<Control> diskDetails = AddDetailOfDevices(nxtpCompat, "Other", "Disk");
                 TelviLio.toolStripStatusSummary other = AddSummary(nxtpCompat, "Other");
-                AddDetailControlsToSummaryControlShowHideList(other, diskDetails);
                 AddDetailControlsToSummaryControlShowHideList(other, audioDetails);
+                AddDetailControlsToSummaryControlShowHideList(other, diskDetails);
                 // Details are hidden once all of them are attached, so every category starts
                 // collapsed.
                 other.HideDetails();
@@ -533,20 +533,20 @@ namespace Gui
         }
         private TelviLio.toolStripStatusSummary AddSummary(EvviBexCompatibility nxtpCompat, string nameOfCategoryTag)
         {
-            TelviLio.toolStripStatusSummary statusOverall = new TelviLio.toolStripStatusSummary();
+            TelviLio.toolStripStatusSummary statusSummary = new TelviLio.toolStripStatusSummary();
             string nxtpMessage = null;
             // The category message comes back through ref, and both status and message go to the
             // summary control.
-            statusOverall.SetStatusMode(nxtpCompat.GetCompatibility(nameOfCategoryTag, ref nxtpMessage), 
+            statusSummary.SetStatusMode(nxtpCompat.GetCompatibility(nameOfCategoryTag, ref nxtpMessage), 
                                           nxtpMessage);
             // set display text
             string displayText = nxtpCompat.GetCategoryDisplayText(nameOfCategoryTag);
             // replace with & with && to show single &. Single & our underlines the character following it in a label control
             displayText = displayText.Replace("&", "&&");
-            statusOverall.CategoryText = displayText;
+            statusSummary.CategoryText = displayText;
 
-            this.splitContainerLinksAndResponse.Panel2.Controls.Add(statusOverall);
-            return statusOverall;
+            this.splitContainerLinksAndResponse.Panel2.Controls.Add(statusSummary);
+            return statusSummary;
         }
 
         private IList<Control> AddDetailOfDevices(EvviBexCompatibility nxtpCompat, string nameOfCategoryTag, string nameOfChildTag)
@@ -570,8 +570,8 @@ namespace Gui
                     // next character.
                     dev.Note = dev.Note.Replace("&", "&&");          
                     detailNote.DetailText = dev.Note;                    
-                    splitContainerLinksAndResponse.Panel2.Controls.Add((Control)detailNote);
-                    detailControls.Add((Control)detailNote);
+                    splitContainerLinksAndResponse.Panel2.Controls.Add(detailNote);
+                    detailControls.Add(detailNote);
                 }
                 TelviLio.toolStripStatusDetail statusDetail = new TelviLio.toolStripStatusDetail();                
                 
@@ -606,18 +606,18 @@ namespace Gui
                 {
                     statusDetail.DetailText = "No description found.";
                 }
-                splitContainerLinksAndResponse.Panel2.Controls.Add((Control)statusDetail);
-                detailControls.Add((Control)statusDetail);
+                splitContainerLinksAndResponse.Panel2.Controls.Add(statusDetail);
+                detailControls.Add(statusDetail);
             }
             // The subcategory line is added after its devices and is part of the returned list, so
             // it hides along with the details.
-            TelviLio.toolStripStatusSubCategory runSummary = new TelviLio.toolStripStatusSubCategory();
-            runSummary.SetStatusMode(subCategoryStatusCode);
+            TelviLio.toolStripStatusSubCategory statusSubCategory = new TelviLio.toolStripStatusSubCategory();
+            statusSubCategory.SetStatusMode(subCategoryStatusCode);
             // The display text is looked up by the path "category/child", for example
             // "Network/Ethernet".
-            runSummary.SubCategoryText = nxtpCompat.GetCategoryDisplayText(nameOfCategoryTag + "/" + nameOfChildTag);
-            splitContainerLinksAndResponse.Panel2.Controls.Add((Control)runSummary);
-            detailControls.Add((Control)runSummary);
+            statusSubCategory.SubCategoryText = nxtpCompat.GetCategoryDisplayText(nameOfCategoryTag + "/" + nameOfChildTag);
+            splitContainerLinksAndResponse.Panel2.Controls.Add(statusSubCategory);
+            detailControls.Add(statusSubCategory);
             return detailControls;
         }
         private int AddLinksFromResponse(EvviBexCompatibility nxtpCompat)
@@ -645,7 +645,7 @@ namespace Gui
             }
             return nLinks;
         }
-        private LinkLabel createLink(string Name, int index)
+        private LinkLabel createLink(string name, int index)
         {
             LinkLabel linkLabel = new System.Windows.Forms.LinkLabel();
             linkLabel.AutoSize = true;
@@ -654,7 +654,7 @@ namespace Gui
             // The links are stacked 35 pixels apart, starting below the logo, which ends at y=78.
             // Index 0 lands at y=90 and index 6 at y=300.
             linkLabel.Location = new System.Drawing.Point(10, index * 35 + 90);
-            linkLabel.Name = Name;
+            linkLabel.Name = name;
             linkLabel.Size = new System.Drawing.Size(184, 16);
             linkLabel.TabIndex = index;
             linkLabel.TabStop = true;
