@@ -23,8 +23,7 @@ namespace Gui
 			// directory.
 			if (string.Compare(responseLocation, "NA") == 0)
 			{
-				string preBuildLocation = "./response.xml";
-				location = Convert.ToString(preBuildLocation);
+				location = "./response.xml";
 			}
 			else
 			{
@@ -56,14 +55,7 @@ namespace Gui
 		/// </summary>
 		public TelviLio.eEvviBexCompatible GetOverallCompatibility(ref string actualText)
 		{
-			if(actualText == null)
-			{
-				actualText = "";
-			}
-			else
-			{
-				actualText = "";
-			}
+			actualText = "";
 
 			XmlNode overallCompatibility = compatibilityResponse.SelectSingleNode("//Overall/EvviBexCompatibility");
 			if(overallCompatibility!=null)
@@ -88,14 +80,7 @@ namespace Gui
 		public TelviLio.eEvviBexCompatible GetCompatibility(string nameOfParentTag, ref string actualText)
 		{		
 
-			if(actualText == null)
-			{
-				actualText = "";
-			}
-			else
-			{
-				actualText = "";
-			}
+			actualText = "";
 
 
 			// The tag name is inserted into the XPath unescaped, so it must be a plain element
@@ -141,10 +126,10 @@ namespace Gui
 		
 		public string GetInnerTextOfNameTagUnder(string nameOfParentTag)
 		{
-			XmlNode cpu = compatibilityResponse.SelectSingleNode("//" + nameOfParentTag + "/Name");
-			if(cpu!=null)
+			XmlNode name = compatibilityResponse.SelectSingleNode("//" + nameOfParentTag + "/Name");
+			if(name!=null)
 			{
-				return(cpu.InnerText);
+				return(name.InnerText);
 				
 			}
 
@@ -162,10 +147,10 @@ namespace Gui
 		/// </summary>
 		public string GetTagChildInnerText(string nameOfParentTag, string nameOfChildTag)
 		{
-			XmlNode cpu = compatibilityResponse.SelectSingleNode("//" + nameOfParentTag + "/" + nameOfChildTag);
-			if(cpu!=null)
+			XmlNode child = compatibilityResponse.SelectSingleNode("//" + nameOfParentTag + "/" + nameOfChildTag);
+			if(child!=null)
 			{
-				return(cpu.InnerText);				
+				return(child.InnerText);				
 			}
 
 			return "";
