@@ -16,8 +16,6 @@ public class CommonFont
 
     public Font ResetToCommonFontFamily(Font f)
     {
-        Font newFont = null;
-        newFont = new Font(commonFontFamily, f.Size, f.Style, f.Unit);
-        return newFont;
+        return new Font(commonFontFamily, f.Size, f.Style, f.Unit);
     }
 } 

@@ -21,9 +21,8 @@ namespace Gui
 		{
 			// The sender must be a LinkLabel, or the cast throws.
 			LinkLabel label = (LinkLabel)sender;	
-			Color g = Color.Aquamarine;
 
-			label.ForeColor = g;
+			label.ForeColor = Color.Aquamarine;
 
 		}
 		

@@ -20,8 +20,6 @@ namespace Gui
 					*(int*)c = 0;
 					CppCliInterop.CopyFunction( c, aFunc );
 				}
-				else 
-					c = null;
 			}        
 			catch 
 			{
@@ -40,8 +38,6 @@ namespace Gui
 				{
 					*(int*)c = 0;
 				}
-				else 
-					c = null;
 			}        
 			catch
 			{

@@ -42,7 +42,7 @@ namespace TelviLio
             // type's embedded resources or GetObject finds nothing.
             resourceManager = new System.Resources.ResourceManager("TelviLio.toolStripStatusDetail", System.Reflection.Assembly.GetExecutingAssembly());
 
-            if (this.Dock == 0)
+            if (this.Dock == DockStyle.None)
                 this.Dock = DockStyle.Top;          // better than default of None
 
             // Starts every row as Yes, so a new row shows the green gradient and YES button until

@@ -37,7 +37,7 @@ namespace TelviLio
 
             InitializeComponent();
 
-            if (this.Dock == 0)
+            if (this.Dock == DockStyle.None)
                 this.Dock = DockStyle.Top;          // better than default of None
 
             // Registers for every message in the application, not only this control's; the

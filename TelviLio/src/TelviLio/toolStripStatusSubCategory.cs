@@ -28,7 +28,7 @@ namespace TelviLio
             // succeed.
             resourceManager = new System.Resources.ResourceManager("TelviLio.toolStripStatusSubCategory", System.Reflection.Assembly.GetExecutingAssembly());
 
-            if (this.Dock == 0)
+            if (this.Dock == DockStyle.None)
                 this.Dock = DockStyle.Top;      // default of None is not ideal.
 
             // Starts green like the detail rows.
