@@ -28,9 +28,9 @@ namespace ColceteEngine
 		/// <summary>
 		/// The assessment as a function object, for UiWindow to copy and run.
 		/// </summary>
-		public static boost.u Function()
+		public static boost.function Function()
 		{
-			boost.u function = new boost.u();
+			boost.function function = new boost.function();
 			function.functor = GCHandle.ToIntPtr(GCHandle.Alloc((Action)Run));
 			function.manager = 1;
 			return function;

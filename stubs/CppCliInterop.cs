@@ -1,6 +1,6 @@
-// Stand-in for the native engine's boost::function<void()> (boost.u) and for the C++/CLI runtime
-// calls that allocate, copy, call and free it (CppCliInterop). The real ones are native code that
-// Mono can't load; here the held function is a delegate kept alive by a GCHandle.
+// Stand-in for the native engine's boost::function<void()> (boost.function) and for the C++/CLI
+// runtime calls that allocate, copy, call and free it (CppCliInterop). The real ones are native
+// code that Mono can't load; here the held function is a delegate kept alive by a GCHandle.
 using System;
 using System.Runtime.InteropServices;
 
@@ -11,7 +11,7 @@ namespace boost
 	/// GCHandle of that function.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
-	public struct u
+	public struct function
 	{
 		public int manager;
 		public IntPtr functor;
@@ -33,7 +33,7 @@ public static unsafe class CppCliInterop
 	/// <summary>
 	/// The target gets its own handle on the source's function; an empty source leaves it as it is.
 	/// </summary>
-	public static void CopyFunction(boost.u* target, boost.u* source)
+	public static void CopyFunction(boost.function* target, boost.function* source)
 	{
 		if (source == null || source->manager == 0)
 			return;
@@ -41,12 +41,12 @@ public static unsafe class CppCliInterop
 		target->manager = source->manager;
 	}
 
-	public static void InvokeFunction(boost.u* function)
+	public static void InvokeFunction(boost.function* function)
 	{
 		((Action)GCHandle.FromIntPtr(function->functor).Target)();
 	}
 
-	public static void DestroyFunction(boost.u* function)
+	public static void DestroyFunction(boost.function* function)
 	{
 		if (function->manager != 0)
 			GCHandle.FromIntPtr(function->functor).Free();

@@ -19,7 +19,7 @@ static class UiTestHelpers
 	public static unsafe UiWindow Start(string responseFilePath)
 	{
 		Global.responseFilePath = responseFilePath;
-		boost.u assessment = ColceteEngine.Assessment.Function();
+		boost.function assessment = ColceteEngine.Assessment.Function();
 		UiWindow window = new UiWindow(&assessment, Global.responseFilePath);
 		Global.statusLabel = window.getStatusLabel();
 		Global.statusProgressBar = window.getStatusProgressBar();

@@ -8,11 +8,11 @@ namespace Gui
 	/// </summary>
 	public class MAssessFunction : IDisposable
 	{
-		unsafe private boost.u* _fn = null;
+		unsafe private boost.function* _fn = null;
 
-		public unsafe MAssessFunction(boost.u* aFunc)
+		public unsafe MAssessFunction(boost.function* aFunc)
 		{
-			boost.u* c = (boost.u*)CppCliInterop.MyNew(32u);
+			boost.function* c = (boost.function*)CppCliInterop.MyNew(32u);
 			try 
 			{
 				if( c != null ) 
@@ -31,7 +31,7 @@ namespace Gui
 		
 		public unsafe MAssessFunction()
 		{
-			boost.u* c = (boost.u*)CppCliInterop.MyNew(32u);
+			boost.function* c = (boost.function*)CppCliInterop.MyNew(32u);
 			try 
 			{
 				if( c != null ) 
@@ -49,7 +49,7 @@ namespace Gui
 	
 		public unsafe void run() 
 		{
-			boost.u* c = _fn;
+			boost.function* c = _fn;
 			if (c!=null && (*(int*)c)!=0) 
 			{
 				CppCliInterop.InvokeFunction( c );
@@ -64,7 +64,7 @@ namespace Gui
 		{
 			if(finalizing)
 			{
-				boost.u* c = _fn;
+				boost.function* c = _fn;
 				if (c != null)
 				{
 					CppCliInterop.DestroyFunction( c );

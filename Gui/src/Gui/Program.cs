@@ -12,7 +12,7 @@ namespace Gui
 		static unsafe void Main(string[] args)
 		{
 			Global.responseFilePath = args.Length > 0 ? args[0] : "NA";
-			boost.u assessment = ColceteEngine.Assessment.Function();
+			boost.function assessment = ColceteEngine.Assessment.Function();
 			UiWindow window = new UiWindow(&assessment, Global.responseFilePath);
 			Global.statusLabel = window.getStatusLabel();
 			Global.statusProgressBar = window.getStatusProgressBar();

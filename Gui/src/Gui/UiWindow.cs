@@ -36,7 +36,7 @@ namespace Gui
         private PictureBox pictureBoxAbout;
         private PictureBox pictureBoxCheckAgain;
         private LinkLabelHighlighting llHighlighting;
-        public unsafe UiWindow(boost.u* func, string responseFilePath)
+        public unsafe UiWindow(boost.function* func, string responseFilePath)
         {
             // The native function pointer is wrapped here, and the wrapper is disposed with the
             // form.
